@@ -33,6 +33,9 @@ namespace ShadowOdyssey
 
       // Borderless.
       FormBorderStyle = FormBorderStyle.None;
+      // The designer scaled for a larger default font than Mono's, so autoscaling shrinks the form
+      // below the 1264 x 721 view the camera shows.
+      ClientSize = new Size(1264, 721);
 
       // Frames.
       GameWindow = new(Handle);

@@ -1,0 +1,54 @@
+// Stand-in for SFML.Net's SFML.Audio: the members the game calls, each handed on to CSFML 2.5
+// (libcsfml-audio).
+using System.Runtime.InteropServices;
+
+namespace SFML.Audio
+{
+  public class SoundBuffer
+  {
+    internal readonly IntPtr CPointer;
+
+    public SoundBuffer(string filename)
+    {
+      CPointer = sfSoundBuffer_createFromFile(filename);
+      if (CPointer == IntPtr.Zero) throw new IOException($"Failed to load sound buffer from {filename}");
+    }
+
+    [DllImport("libcsfml-audio.so.2.5")] static extern IntPtr sfSoundBuffer_createFromFile(string filename);
+  }
+
+  public class Sound : IDisposable
+  {
+    private IntPtr CPointer = sfSound_create();
+    public Sound(SoundBuffer buffer)
+    {
+      sfSound_setBuffer(CPointer, buffer.CPointer);
+    }
+
+    public float Volume
+    {
+      set => sfSound_setVolume(CPointer, value);
+    }
+
+    public void Play()
+    {
+      sfSound_play(CPointer);
+    }
+
+    /// <summary>
+    /// Stops and frees the sound; a second call does nothing.
+    /// </summary>
+    public void Dispose()
+    {
+      if (CPointer == IntPtr.Zero) return;
+      sfSound_destroy(CPointer);
+      CPointer = IntPtr.Zero;
+    }
+
+    [DllImport("libcsfml-audio.so.2.5")] static extern IntPtr sfSound_create();
+    [DllImport("libcsfml-audio.so.2.5")] static extern void sfSound_setBuffer(IntPtr sound, IntPtr buffer);
+    [DllImport("libcsfml-audio.so.2.5")] static extern void sfSound_setVolume(IntPtr sound, float volume);
+    [DllImport("libcsfml-audio.so.2.5")] static extern void sfSound_play(IntPtr sound);
+    [DllImport("libcsfml-audio.so.2.5")] static extern void sfSound_destroy(IntPtr sound);
+  }
+}
