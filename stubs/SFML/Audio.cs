@@ -8,6 +8,15 @@ namespace SFML.Audio
   {
     internal readonly IntPtr CPointer;
 
+    /// <summary>
+    /// Mono unloads P/Invoke libraries at exit while OpenAL's mixing thread may still run; a handle
+    /// that is never closed keeps them loaded until the process is gone.
+    /// </summary>
+    static SoundBuffer()
+    {
+      dlopen("libcsfml-audio.so.2.5", 2);
+    }
+
     public SoundBuffer(string filename)
     {
       CPointer = sfSoundBuffer_createFromFile(filename);
@@ -15,6 +24,7 @@ namespace SFML.Audio
     }
 
     [DllImport("libcsfml-audio.so.2.5")] static extern IntPtr sfSoundBuffer_createFromFile(string filename);
+    [DllImport("libdl.so.2")] static extern IntPtr dlopen(string filename, int flags);
   }
 
   public class Sound : IDisposable
