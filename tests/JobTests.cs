@@ -41,7 +41,7 @@ namespace ShadowOdyssey.Tests
       Application.DoEvents();
 
       Assert.True(player.GetY() > 180);
-      Assert.Equal(Math.Min(player.GetY() + player.GetHeight() / 2 - 360, 2025 - 721), GameState.GameCamera.Y);
+      Assert.Equal(Math.Max(0, Math.Min(player.GetY() + player.GetHeight() / 2 - 721 / 2, 2025 - 721)), GameState.GameCamera.Y);
     }
 
     [Fact]

@@ -15,12 +15,14 @@ namespace ShadowOdyssey.Tests
     public void AMoveIntoABoundaryIsUndoneAndAnswersFalseWhileTouchingEdgesDontCollide()
     {
       Player player = new();
-      Components.AddRange([player, new Boundary(0, 254, 500, 50)]);
+      Components.AddRange([player, new Boundary(0, 254, 500, 50), new Boundary(275, 0, 50, 254)]);
 
       Assert.False(player.Move(Direction.DOWN, 14));
       Assert.Equal(180, player.GetY());
       Assert.True(player.Move(Direction.DOWN, 10));
-      Assert.Equal(190, player.GetY());
+      Assert.True(player.Move(Direction.RIGHT, 7));
+      Assert.False(player.Move(Direction.RIGHT, 1));
+      Assert.Equal((227, 190), (player.GetX(), player.GetY()));
     }
 
     [Fact]
