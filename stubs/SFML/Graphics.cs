@@ -101,12 +101,10 @@ namespace SFML.Graphics
   public class Sprite
   {
     internal readonly IntPtr CPointer = sfSprite_create();
-    private Texture texture;
 
     public Texture Texture
     {
-      get => texture;
-      set { texture = value; sfSprite_setTexture(CPointer, value.CPointer, false); }
+      set => sfSprite_setTexture(CPointer, value.CPointer, false);
     }
 
     public Vector2f Position
