@@ -205,8 +205,7 @@ namespace ShadowOdyssey.Tests
       Assert.Equal(GameScreen.MissionPassed, GameState.CurrentGameScreen);
     }
 
-    static bool WindowShows() =>
-      Process.Start(new ProcessStartInfo("xdotool", "search --onlyvisible --name \"^Shadow Odyssey$\"") { UseShellExecute = false, RedirectStandardOutput = true }).StandardOutput.ReadToEnd().Length > 0;
+    static bool WindowShows() => Run("xdotool", "search --onlyvisible --name \"^Shadow Odyssey$\"").Length > 0;
 
     static void WaitFor(bool shown)
     {

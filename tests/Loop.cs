@@ -35,10 +35,15 @@ namespace ShadowOdyssey.Tests
         GameState.GetCurrentGameScreenComponentsHandler().OperateOnComponents(Window);
     }
 
-    protected static void Run(string program, string arguments)
+    /// <summary>
+    /// Runs the program to its end and answers what it printed.
+    /// </summary>
+    protected static string Run(string program, string arguments)
     {
-      using Process process = Process.Start(new ProcessStartInfo(program, arguments) { UseShellExecute = false });
+      using Process process = Process.Start(new ProcessStartInfo(program, arguments) { UseShellExecute = false, RedirectStandardOutput = true });
+      string output = process.StandardOutput.ReadToEnd();
       process.WaitForExit();
+      return output;
     }
 
     protected static void Hold(string key) => Run("xdotool", "keydown " + key);
@@ -46,12 +51,12 @@ namespace ShadowOdyssey.Tests
     protected static void Release(string key) => Run("xdotool", "keyup " + key);
 
     /// <summary>
-    /// Holds the key for the given ticks, then lets it go.
+    /// Holds the key for one tick, then lets it go.
     /// </summary>
-    protected static void Press(string key, int ticks = 1)
+    protected static void Press(string key)
     {
       Hold(key);
-      Tick(ticks);
+      Tick();
       Release(key);
     }
 

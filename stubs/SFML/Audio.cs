@@ -19,8 +19,7 @@ namespace SFML.Audio
 
     public SoundBuffer(string filename)
     {
-      CPointer = sfSoundBuffer_createFromFile(filename);
-      if (CPointer == IntPtr.Zero) throw new IOException($"Failed to load sound buffer from {filename}");
+      CPointer = Graphics.CSFML.Loaded(sfSoundBuffer_createFromFile(filename), "sound buffer", filename);
     }
 
     [DllImport("libcsfml-audio.so.2.5")] static extern IntPtr sfSoundBuffer_createFromFile(string filename);
@@ -30,6 +29,7 @@ namespace SFML.Audio
   public class Sound : IDisposable
   {
     private IntPtr CPointer = sfSound_create();
+
     public Sound(SoundBuffer buffer)
     {
       sfSound_setBuffer(CPointer, buffer.CPointer);
