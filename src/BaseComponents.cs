@@ -92,7 +92,6 @@ namespace ShadowOdyssey
         new Star(1457, 1462),
         new Star(2523, 1196),
         new Star(2031, 927),
-        new Star(218, 1633),
         new Star(1649, 780),
         new Star(1257, 973),
         new Star(713, 1013),

@@ -32,6 +32,7 @@ namespace ShadowOdyssey.Tests
       Assert.Single(Components.OfType<Map>());
       Assert.Single(Components.OfType<Layout>());
       Assert.Equal(51, Components.OfType<Bat>().Count());
+      Assert.Equal(Components.OfType<Star>().Count(), Components.OfType<Star>().Select(star => (star.GetX(), star.GetY())).Distinct().Count());
       Player player = Components.OfType<Player>().Single();
 
       game.Show();

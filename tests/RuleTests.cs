@@ -45,7 +45,7 @@ namespace ShadowOdyssey.Tests
       (BaseComponent hazard, int damage)[] hazards = [
         (new Bat(220, 190, 100, Direction.RIGHT), 8),
         (new Cyro([(220, 190)], 1000), 5),
-        (new IceKnife(230, 250, Direction.LEFT, 300), 10)];
+        (new IceKnife(230, 250, Direction.LEFT, 300), 5)];
       foreach ((BaseComponent hazard, int damage) in hazards)
       {
         Stats.PlayerHealth = 100;

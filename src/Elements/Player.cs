@@ -249,7 +249,7 @@ namespace ShadowOdyssey.Elements
         if (component is IceKnife)
         {
           component.Destroy = true;
-          TakeDamageIfNotHit(10);
+          TakeDamageIfNotHit(((IceKnife)component).Damage);
         }
         else
         if (component is Star)
