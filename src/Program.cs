@@ -13,7 +13,7 @@ namespace ShadowOdyssey
       ApplicationConfiguration.Initialize();
       // The form's handle hosts the SFML render window, so the form must exist before the game
       // loop starts; Run blocks until the form closes.
-      Application.Run(new Game() as Form);
+      Application.Run(new Game());
     }
   }
 }
