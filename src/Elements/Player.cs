@@ -82,7 +82,7 @@ namespace ShadowOdyssey.Elements
       Resource.FireballSound.Play();
     }
 
-    public void IncreaseGauage(int increment)
+    public void IncreaseGauge(int increment)
     {
       State.Stats.PlayerGauge += increment;
       if (State.Stats.PlayerGauge > State.Stats.MaxPlayerGauge)
@@ -273,7 +273,7 @@ namespace ShadowOdyssey.Elements
       if (GaugeCounter >= GaugeThreshold)
       {
         GaugeCounter = 0;
-        IncreaseGauage(5);
+        IncreaseGauge(5);
       }
 
       if (Hit)
