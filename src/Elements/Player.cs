@@ -65,18 +65,17 @@ namespace ShadowOdyssey.Elements
       // Projectiles spawn at the player's centre and fly in the direction faced.
       int projectileX = GetX() + GetWidth() / 2;
       int projectileY = GetY() + GetHeight() / 2;
-      Direction direction = Face;
 
       switch (weapon)
       {
         case Weapon.Fireball:
           if (!DecreaseGauge(5)) return;
-          GameState.ComponentQueue.Enqueue(new Fireball(projectileX, projectileY, direction, 500));
+          GameState.ComponentQueue.Enqueue(new Fireball(projectileX, projectileY, Face, 500));
           break;
 
         case Weapon.Flameball:
           if (!DecreaseGauge(10)) return;
-          GameState.ComponentQueue.Enqueue(new Flameball(projectileX, projectileY, direction, 1000));
+          GameState.ComponentQueue.Enqueue(new Flameball(projectileX, projectileY, Face, 1000));
           break;
       }
       Resource.FireballSound.Play();
