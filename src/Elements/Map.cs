@@ -22,8 +22,7 @@ namespace ShadowOdyssey.Elements
     /// </summary>
     private byte GetRandomByte()
     {
-      Random random = new();
-      return (byte)random.Next(0, 255);
+      return (byte)new Random().Next(0, 255);
     }
 
     private Color GetRandomColor()
@@ -40,8 +39,7 @@ namespace ShadowOdyssey.Elements
       base.Update();
 
       Counter++;
-      Random random = new();
-      int RandomNumber = random.Next(0, 500);
+      int RandomNumber = new Random().Next(0, 500);
       if (Counter >= 200 + RandomNumber)
       {
         Counter = 0;
