@@ -12,6 +12,6 @@ namespace ShadowOdyssey.Components
         }
 
         public static Color Damaged = new(255, 100, 100); 
-        public static Color Default = new Color(255, 255, 255, 255);
+        public static Color Default = Color.White;
     }
 }
