@@ -23,9 +23,9 @@ namespace ShadowOdyssey.Elements
 
     private int GetMotion()
     {
-      int amplitud = 10;
+      int amplitude = 10;
       // The wave phase follows the distance travelled, not time.
-      return Motion.Wave(2, amplitud, RangeCounter);
+      return Motion.Wave(2, amplitude, RangeCounter);
     }
 
     public override void Update()
