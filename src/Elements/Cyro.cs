@@ -23,7 +23,7 @@ namespace ShadowOdyssey.Elements
 
     // Animation
     protected (int, int)[] Points;
-    protected int Position;
+    protected int PointIndex;
     protected int Speed;
     protected bool hidden = false;
 
@@ -83,9 +83,9 @@ namespace ShadowOdyssey.Elements
 
         // The point index advances only on the hidden-to-visible switch, so each point is used for
         // one visible and one hidden period.
-        if (hidden) Position = (Position + 1) % Points.Length;
+        if (hidden) PointIndex = (PointIndex + 1) % Points.Length;
 
-        Sprite.Position = new Vector2f(Points[Position].Item1, Points[Position].Item2);
+        Sprite.Position = new Vector2f(Points[PointIndex].Item1, Points[PointIndex].Item2);
 
         GameState.ComponentQueue.Enqueue(new IceKnife(GetX() + GetWidth(), GetY(), Direction.UP, AttackRange));
         GameState.ComponentQueue.Enqueue(new IceKnife(GetX() - GetWidth() / 2, GetY() + GetHeight(), Direction.DOWN, AttackRange));
